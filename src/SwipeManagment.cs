@@ -126,8 +126,8 @@ namespace ProjectAddin {
 
         private int calculateTouchEndPosition(int offset, int lX) {
             int restLX = (lX - offset);
-            // C# % keeps the sign of offset, so a negative offset never takes the first branch.
-            int touchOffset = offset % ModVal;
+            // The size of the offset decides, whichever way the swipe went.
+            int touchOffset = Math.Abs(offset) % ModVal;
             int endLX = 0;
             if (touchOffset > ModVal/2) {
                 if (offset > 0) {
