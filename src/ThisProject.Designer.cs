@@ -126,25 +126,25 @@ namespace ProjectAddin
             }
 
             if (obDynPicture.Name == SwipePicture) {
-                swMangament = new SwipeManagment(this, SwipePicture, SwipeXVAR, 1718);
+                swManagment = new SwipeManagment(this, SwipePicture, SwipeXVAR, 1718);
             }
         }
 
         private void zDynPictures_Close(zenOn.IDynPicture obDynPicture) {
         }
 
-        private SwipeManagment swMangament = null;
+        private SwipeManagment swManagment = null;
         private void zDynPictures_PictureGesture(zenOn.IDynPicture obDynPicture, object interactionContextOutput) {
-            if (swMangament != null) {
-                swMangament.PictureGesture(obDynPicture, interactionContextOutput);
+            if (swManagment != null) {
+                swManagment.PictureGesture(obDynPicture, interactionContextOutput);
             }
         }
 
         private void zDynPictures_PointerUp(zenOn.IDynPicture obDynPicture, zenOn.IElement obElement, object vPointerId, bool bIsCanceled, bool bInRange, bool bInContact, bool bPrimary, bool bFirstButton, bool bSecondButton, bool bThirdButton, bool bFourthButton, bool bFifthButton, int lX, int lY) {
 
 
-            if (swMangament != null) {
-                swMangament.PointerUp(obDynPicture, obElement, bFirstButton, bSecondButton, lX);
+            if (swManagment != null) {
+                swManagment.PointerUp(obDynPicture, obElement, bFirstButton, bSecondButton, lX);
             }
         }
 
@@ -156,8 +156,8 @@ namespace ProjectAddin
                 lastElement = obElement;
             }
 
-            if (swMangament != null) {
-                swMangament.PointerDown(obDynPicture, obElement, bFirstButton, bSecondButton, lX);
+            if (swManagment != null) {
+                swManagment.PointerDown(obDynPicture, obElement, bFirstButton, bSecondButton, lX);
             }
         }
 
@@ -174,31 +174,31 @@ namespace ProjectAddin
 
 
         public void Macro_SwipePos1() {
-            if (swMangament != null) {
-                swMangament.AnimateSwipe(0);
+            if (swManagment != null) {
+                swManagment.AnimateSwipe(0);
             }
         }
 
 
         public void Macro_SwipePos2() {
-            if (swMangament != null) {
-                swMangament.AnimateSwipe(this.swipeWidth);
+            if (swManagment != null) {
+                swManagment.AnimateSwipe(this.swipeWidth);
             }
         }
 
         public void Macro_SwipePos3() {
-            if (swMangament != null) {
-                swMangament.AnimateSwipe(2 * this.swipeWidth);
+            if (swManagment != null) {
+                swManagment.AnimateSwipe(2 * this.swipeWidth);
             }
         }
         public void Macro_SwipePos4() {
-            if (swMangament != null) {
-                swMangament.AnimateSwipe(3 * this.swipeWidth);
+            if (swManagment != null) {
+                swManagment.AnimateSwipe(3 * this.swipeWidth);
             }
         }
         public void Macro_SwipePos5() {
-            if (swMangament != null) {
-                swMangament.AnimateSwipe(4 * this.swipeWidth);
+            if (swManagment != null) {
+                swManagment.AnimateSwipe(4 * this.swipeWidth);
             }
         }
 
