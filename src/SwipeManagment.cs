@@ -21,7 +21,7 @@ namespace ProjectAddin {
         zenOn.IDynPicture currentPic { get { try { return project.DynPictures().Item(pictureName); } catch { return null; } } }
         int end = 0;
         int start = 0;
-        Boolean left = false;
+        Boolean secondButtonDown = false;
         int lifeTime = 0;
         int stepSize = 0;
 
@@ -57,7 +57,7 @@ namespace ProjectAddin {
                     // Screen cursor X, not picture X, so start and end stay comparable even while
                     // the picture scrolls.
                     start = GetCursorPosition().X;
-                    left = true;
+                    secondButtonDown = true;
                 }
                 SaveLx = lX;
             }
@@ -69,22 +69,22 @@ namespace ProjectAddin {
                 if (!bSecondButton) {
                     // Snaps only when the second button is released after a drag that began with
                     // it down.
-                    if (left) {
+                    if (secondButtonDown) {
                         int newLX = calculateEndPosition(end - start, lX);
                         obDynPicture.SetZoomAndPos(0.0f, 0.0f, 0, 0, 0, newLX, 0, (int)zenOn.ESetPosPrm.zenPpmSetChartPosition);
                     }
                 }
-                left = false;
+                secondButtonDown = false;
                 start = 0;
                 end = 0;
             }
         }
 
         
-        public void PictureGesture(zenOn.IDynPicture obDynPicture, Object intercationContext ) {
+        public void PictureGesture(zenOn.IDynPicture obDynPicture, Object interactionContext ) {
 
             if (obDynPicture.Name == pictureName) {
-                object[] input = (object[])intercationContext;
+                object[] input = (object[])interactionContext;
                 try {
                     // Compared with == rather than by bit test, so a flag word that combines BEGIN
                     // or END with other bits matches neither.
@@ -93,8 +93,8 @@ namespace ProjectAddin {
                     }
 
                     if (System.Convert.ToUInt32(input[1]) == (uint)InteractionFlags.END) {
-                        int local = calculateTouchEndPosition(System.Convert.ToInt32(input[3]) - TouchStart, SaveLx);
-                        obDynPicture.SetZoomAndPos(0.0f, 0.0f, 0, 0, 0, local, 0, (int)zenOn.ESetPosPrm.zenPpmSetChartPosition);
+                        int newLX = calculateTouchEndPosition(System.Convert.ToInt32(input[3]) - TouchStart, SaveLx);
+                        obDynPicture.SetZoomAndPos(0.0f, 0.0f, 0, 0, 0, newLX, 0, (int)zenOn.ESetPosPrm.zenPpmSetChartPosition);
                     }
                 } catch (Exception exp) {
                     System.Diagnostics.Debug.Print(exp.Message);
@@ -103,7 +103,6 @@ namespace ProjectAddin {
         }
 
         private int calculateEndPosition (int offset, int lX){
-            int restLX = (lX + offset)%ModVal;
             int endLX = 0;
             // A drag over half a page moves one page in the drag's direction, otherwise the view
             // snaps back. With ModVal 520 and lX 700: offset 300 gives 0, offset -300 gives 1040,
