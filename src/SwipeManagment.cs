@@ -86,13 +86,13 @@ namespace ProjectAddin {
             if (obDynPicture.Name == pictureName) {
                 object[] input = (object[])interactionContext;
                 try {
-                    // Compared with == rather than by bit test, so a flag word that combines BEGIN
-                    // or END with other bits matches neither.
+                    // BEGIN is compared with ==, and END with INERTIA masked off, so a flag word that
+                    // joins them with other bits, such as CANCEL, matches neither.
                     if (System.Convert.ToUInt32(input[1]) == (uint)InteractionFlags.BEGIN) {
                         TouchStart = System.Convert.ToInt32(input[3]);
                     }
 
-                    if (System.Convert.ToUInt32(input[1]) == (uint)InteractionFlags.END) {
+                    if ((System.Convert.ToUInt32(input[1]) & ~(uint)InteractionFlags.INERTIA) == (uint)InteractionFlags.END) {
                         int newLX = calculateTouchEndPosition(System.Convert.ToInt32(input[3]) - TouchStart, SaveLx);
                         obDynPicture.SetZoomAndPos(0.0f, 0.0f, 0, 0, 0, newLX, 0, (int)zenOn.ESetPosPrm.zenPpmSetChartPosition);
                     }
@@ -182,9 +182,14 @@ namespace ProjectAddin {
 
         /// <summary>
         /// System.Timers raises Elapsed on a thread-pool thread, so the picture calls run off the
-        /// thread that handles the pointer events.
+        /// thread that handles the pointer events. Ticks run one at a time, and those of a replaced
+        /// or finished timer do nothing.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         void t_Elapsed(object sender, ElapsedEventArgs e) {
+            if (sender != t || lifeTime <= 0) {
+                return;
+            }
             lifeTime--;
             GlobalPos = GlobalPos + stepSize;
             System.Diagnostics.Debug.Print(stepSize.ToString());

@@ -118,7 +118,9 @@ namespace ProjectAddin
         private void zDynPictures_Open(zenOn.IDynPicture obDynPicture) {
             if (obDynPicture.Name.Equals("BASLogin") || obDynPicture.Name.Equals("BASSettings")) {
                 this.DynPictures().Item("BASAnimation").BringToTop();
-                this.DynPictures().Item("BASAnimation").Move(lastElement.Left + 140, lastElement.Top + 26, lastElement.Right - lastElement.Left, lastElement.Bottom - lastElement.Top);
+                if (lastElement != null) {
+                    this.DynPictures().Item("BASAnimation").Move(lastElement.Left + 140, lastElement.Top + 26, lastElement.Right - lastElement.Left, lastElement.Bottom - lastElement.Top);
+                }
                 System.Diagnostics.Debug.Print(obDynPicture.Left + " " + obDynPicture.Top);
                 DynPictures().Item("BASAnimation").Hide = true;
 

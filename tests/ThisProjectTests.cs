@@ -10,7 +10,7 @@ using zenOn;
 /// </summary>
 public class ThisProjectTests {
     const string Ribbon = "Home3_Ribbon";
-    const uint Begin = 0x1, End = 0xA, Cancel = 0x4, Inertia = 0x8;
+    const uint Begin = 0x1, End = 0x2, Cancel = 0x4, Inertia = 0x8;
 
     readonly ThisProject project = new ThisProject();
     readonly DynPictureList pictures;
@@ -58,6 +58,16 @@ public class ThisProjectTests {
         Assert.Equal(popup, pictures[0].Name);
     }
 
+    [Fact]
+    public void PopupBeforeAnyPressHidesAnimationWhereItIs() {
+        DynPicture animation = pictures.OpenPicture("BASAnimation");
+        pictures.OpenPicture("BASLogin");
+
+        Assert.Equal(new[] { 0, 0, 0, 0 }, new[] { animation.Left, animation.Top, animation.Width, animation.Height });
+        Assert.True(animation.Hide);
+        Assert.Equal("BASLogin", pictures[0].Name);
+    }
+
     [Theory]
     [InlineData(-1200, 700, 1718, 2.0)]
     [InlineData(1200, 2500, 0, 1.0)]
@@ -89,14 +99,14 @@ public class ThisProjectTests {
     }
 
     [Theory]
-    [InlineData(-1000, 3436, 3.0)]
-    [InlineData(1000, 0, 1.0)]
-    [InlineData(300, 1718, 2.0)]
-    public void TouchSwipeSnapsRibbonByDirectionAndLength(int offset, int position, double page) {
+    [InlineData(-1000, 3436, 3.0, End)]
+    [InlineData(1000, 0, 1.0, End | Inertia)]
+    [InlineData(300, 1718, 2.0, End)]
+    public void TouchSwipeSnapsRibbonByDirectionAndLength(int offset, int position, double page, uint endFlags) {
         DynPicture ribbon = pictures.OpenPicture(Ribbon);
         pictures.RaisePointerDown(Ribbon, 0, 2000, true, false, null);
         pictures.RaisePictureGesture(Ribbon, Begin, 1500);
-        pictures.RaisePictureGesture(Ribbon, End, 1500 + offset);
+        pictures.RaisePictureGesture(Ribbon, endFlags, 1500 + offset);
 
         Assert.Equal(position, ribbon.Position);
         Assert.Equal(page, xvar.Value);
